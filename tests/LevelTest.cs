@@ -7,12 +7,13 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Each test starts on a newly loaded level of the example, with nothing held.
+/// Each test starts on a newly loaded level of the example, with nothing held and nothing saved.
 /// </summary>
 public abstract class LevelTest {
 	protected LevelTest() {
 		Host.axis = 0;
 		Host.quit = false;
+		PlayerPrefs.DeleteAll();
 		Host.Load(Level.Build);
 	}
 
