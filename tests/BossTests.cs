@@ -76,14 +76,7 @@ public class BossTests : LevelTest {
 	public void ArrowsGoOnceOutOfViewAndOneThatTouchesThePlayerStopsTheTimeline() {
 		ToBossPhase();
 		Level.Play(13.6f);
-		GameObject first = Arrows().Single();
-		Vector3 last;
-		do {
-			last = first.transform.position;
-			Host.Frame(1 / 60f);
-		} while (first);
-		Assert.True(InView(last, 0.33f));
-		Assert.False(InView(first.transform.position, 0.33f));
+		AssertGoneOnceOutOfView(Arrows().Single());
 
 		Level.player.transform.position = new Vector2(0, -4.5f);
 		Level.Play(2);

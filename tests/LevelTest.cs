@@ -25,8 +25,19 @@ public abstract class LevelTest {
 		return Host.scene.Where(go => go.GetComponent<DIckButtArrow>()).ToList();
 	}
 
-	// Whether a square of the given size at this position is seen by the level's camera.
-	protected static bool InView(Vector3 position, float size) {
+	// Runs frames until the falling thing is gone, and checks that it went in the frame it left the camera's view.
+	protected static void AssertGoneOnceOutOfView(GameObject falling) {
+		Transform shape = falling.transform;
+		Vector3 last;
+		do {
+			last = shape.position;
+			Host.Frame(1 / 60f);
+		} while (falling);
+		Assert.True(InView(last, shape.localScale.x));
+		Assert.False(InView(shape.position, shape.localScale.x));
+	}
+
+	static bool InView(Vector3 position, float size) {
 		return System.Math.Abs(position.x) < 16f / 9 * 5 + size / 2 && System.Math.Abs(position.y) < 5 + size / 2;
 	}
 

@@ -22,18 +22,9 @@ public class MoveAndBlocksTests : LevelTest {
 	[Fact]
 	public void BlocksAppearAboveTheViewFallAndAreGoneOnceOutOfIt() {
 		Host.Frame(1 / 60f);
-		GameObject block = Blocks()[0];
-		Transform shape = block.transform;
-		Assert.True(shape.position.y - shape.localScale.y / 2 > 5);
-
-		Vector3 last;
-		do {
-			last = shape.position;
-			Host.Frame(1 / 60f);
-		} while (block);
-		Assert.True(last.y < 5);
-		Assert.True(InView(last, shape.localScale.x));
-		Assert.False(InView(shape.position, shape.localScale.x));
+		Transform block = Blocks()[0].transform;
+		Assert.True(block.position.y - block.localScale.y / 2 > 5);
+		AssertGoneOnceOutOfView(block.gameObject);
 	}
 
 	[Fact]
