@@ -469,8 +469,6 @@ public class Boss : MonoBehaviour {
 	/// </summary>
 	void Arrow(float speed, float spawnSize, Transform spawnpoint){
 		
-		Transform[] spawnPoints = new Transform[]{SpawnPoint1, SpawnPoint2, SpawnPoint3, SpawnPoint4, SpawnPoint5};
-
 		DownVote.GetComponent<DIckButtArrow>().speed = speed;
 		GameObject fallingBlock = (GameObject)Instantiate(DownVote, spawnpoint.position ,Quaternion.Euler (0, 0, 0));
 		// This replaces the prefab's own scale rather than multiplying it. For example, 0.2 makes
