@@ -470,10 +470,10 @@ public class Boss : MonoBehaviour {
 	void Arrow(float speed, float spawnSize, Transform spawnpoint){
 		
 		DownVote.GetComponent<DIckButtArrow>().speed = speed;
-		GameObject fallingBlock = (GameObject)Instantiate(DownVote, spawnpoint.position ,Quaternion.Euler (0, 0, 0));
+		GameObject arrow = (GameObject)Instantiate(DownVote, spawnpoint.position ,Quaternion.Euler (0, 0, 0));
 		// This replaces the prefab's own scale rather than multiplying it. For example, 0.2 makes
 		// the arrow one fifth of unit size.
-		fallingBlock.transform.localScale= Vector2.one * spawnSize;
+		arrow.transform.localScale= Vector2.one * spawnSize;
 
 
 	}
